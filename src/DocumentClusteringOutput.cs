@@ -314,7 +314,7 @@ namespace DO.Clustering
                     {
                         xeTerm1.Add(new XElement("Term2",
                                                     new XAttribute("TermID", termID_j.ToString()),
-                                                    new XAttribute("Distance", this.TermTermDistances[termID_i][termID_j])));
+                                                    new XAttribute("Distance", this.TermTermDistances[termID_i][termID_j].ToString())));
                     }
                 }
             }
