@@ -373,9 +373,7 @@ namespace DO.Clustering
 
                 if (output.DocDocDistances.ContainsKey(docID_i))
                 {
-                    Dictionary<int, double> dic = output.DocDocDistances[docID_i];
-                    dic.Add(docID_j, dist);
-                    output.DocDocDistances[docID_i] = dic;
+                    output.DocDocDistances[docID_i].Add(docID_j, dist);
                 }
                 else
                 {
